@@ -1,0 +1,389 @@
+using System;
+using System.Windows.Forms;
+using System.Resources;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.IO.Compression;
+using System.IO;
+
+class FileProcessor
+{
+    /// <summary>
+    /// The password.
+    /// </summary>
+    static readonly string Password = AppStrings.ᙯ;
+
+    /// <summary>
+    /// The salt.
+    /// </summary>
+    static readonly string Salt = AppStrings.ᙱ;
+
+    /// <summary>
+    /// The initialization vector
+    /// </summary>
+    static readonly string InitVector = AppStrings.d;
+
+
+    /// <summary>
+    /// AES encryption
+    /// </summary>
+    /// <param name="buffer">Original data bytes to be encrypted</param>
+    /// <returns>Encrypted data</returns>
+    public byte[] Encrypt(byte[] buffer)
+    {
+        byte[] data = buffer;
+        byte[] key = new Rfc2898DeriveBytes(FileProcessor.Password, Encoding.ASCII.GetBytes(FileProcessor.Salt)).GetBytes(32);
+        RijndaelManaged rijndael = new RijndaelManaged();
+        rijndael.Mode = CipherMode.CBC;
+        rijndael.Padding = PaddingMode.Zeros;
+        RijndaelManaged aes = rijndael;
+        ICryptoTransform encryptor = aes.CreateEncryptor(key, Encoding.ASCII.GetBytes(FileProcessor.InitVector));
+        MemoryStream memoryStream = new MemoryStream();
+        byte[] result;
+        try
+        {
+            CryptoStream cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write);
+            try
+            {
+                cryptoStream.Write(data, 0, data.Length);
+                cryptoStream.FlushFinalBlock();
+                result = memoryStream.ToArray();
+                cryptoStream.Close();
+            }
+            finally
+            {
+                if (cryptoStream != null)
+                {
+                    ((IDisposable)cryptoStream).Dispose();
+                }
+            }
+            memoryStream.Close();
+        }
+        finally
+        {
+            if (memoryStream != null)
+            {
+                ((IDisposable)memoryStream).Dispose();
+            }
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// AES decryption
+    /// </summary>
+    /// <param name="buffer">The original encrypted data bytes.</param>
+    /// <returns>decrypted data</returns>
+    public byte[] Decrypt(byte[] buffer)
+    {
+        byte[] data = buffer;
+        byte[] key = new Rfc2898DeriveBytes(FileProcessor.Password, Encoding.ASCII.GetBytes(FileProcessor.Salt)).GetBytes(32);
+        RijndaelManaged rijndael = new RijndaelManaged();
+        rijndael.Mode = CipherMode.CBC;
+        rijndael.Padding = PaddingMode.None;
+        RijndaelManaged aes = rijndael;
+        ICryptoTransform decryptor = aes.CreateDecryptor(key, Encoding.ASCII.GetBytes(FileProcessor.InitVector));
+        MemoryStream memoryStream = new MemoryStream(data);
+        CryptoStream cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
+        byte[] result = new byte[data.Length];
+        int offset = 0;
+        int read;
+        while (offset < result.Length && (read = cryptoStream.Read(result, offset, result.Length - offset)) > 0)
+        {
+            offset += read;
+        }
+        memoryStream.Close();
+        cryptoStream.Close();
+        return result;
+    }
+
+
+    /// <summary>
+    /// Splits Large File into a Smaller File
+    /// </summary>
+    public int SplitFile(string SourceFile, string StorageFolder, int ChunkSizes)
+    {
+        int NumFilesToCreate;
+        try
+        {
+            FileStream fs = new FileStream(SourceFile, FileMode.Open, FileAccess.Read);
+            string fileExtArr = Path.GetExtension(SourceFile);
+            bool hasChunkSize = !(ChunkSizes == 0);
+            if (!hasChunkSize)
+            {
+                ChunkSizes = 204800; //default to 200KB
+            }
+            else
+            {
+                ChunkSizes = ChunkSizes * 1024; //convert kb to bytes
+            }
+
+
+            //if the chunks need to be 100mb and the source file is 200mb, then we
+            //need 2 files regardless of the extension, i.e. it remains 2
+            //if the chun sizes are 100mb, but the source file is 150mb, then we need
+            //2 files.  ef 150/100 = 1.50, but we need to round-up, hence the use 
+            //of Math.Ceiling because this function always rounds up.
+            string FOLDER_EXT = AppStrings.ᙉ;
+
+
+            int FileCount = Convert.ToInt32(Math.Ceiling((double)fs.Length / ChunkSizes));
+            NumFilesToCreate = FileCount;
+
+
+            var FileNameChunkCount = 0;
+            while (FileNameChunkCount < FileCount)
+            {
+                string OrigFilenameWithoutExt =
+                    Path.GetFileNameWithoutExtension(SourceFile);
+                var FileOutput = new FileStream(
+                     Path.GetDirectoryName(StorageFolder) + FOLDER_EXT +
+                     OrigFilenameWithoutExt + "." +
+                     FileNameChunkCount.ToString().PadLeft(5,
+                     Convert.ToChar("0")) + fileExtArr + AppStrings.ᙋ,
+                     FileMode.Create, FileAccess.Write);
+                int bytesRead = 0;
+                byte[] buffer;
+                buffer = new byte[ChunkSizes];
+                bytesRead = fs.Read(buffer, 0, ChunkSizes);
+                if (bytesRead > 0)
+                {
+                    FileOutput.Write(buffer, 0, bytesRead);
+                }
+                FileOutput.Close();
+                FileNameChunkCount += 1;
+            }
+            fs.Close();
+        }
+        catch (Exception exc)
+        {
+            throw new ArgumentException(exc.Message);
+        }
+
+
+        return NumFilesToCreate;
+    }
+
+
+    /// <summary>
+    /// Summons Back Splitted File to its Original Form
+    /// </summary>
+    public int MergeFiles(string inputfoldername1, string SaveFileFolder, int NumFiles)
+    {
+        int SIZE = 0;
+
+
+        if (!inputfoldername1.Contains("-"))
+        {
+            MessageBox.Show(AppStrings.ᙍ);
+        }
+        else
+        {
+            int where = inputfoldername1.LastIndexOf("-");
+            String print = inputfoldername1.Substring(where + 1);
+            print = print.Replace(AppStrings.ᙏ, "");
+            SIZE = Convert.ToInt32(print) * 1024;
+        }
+        string ChunkFileName = "";
+        var AmountFound = 0;
+        try
+        {
+            string[] filenamebuilder;
+            filenamebuilder = Directory.GetFiles(
+               inputfoldername1, AppStrings.ᙑ);
+            AmountFound = filenamebuilder.Length;
+
+
+            bool yay = AmountFound == NumFiles;
+            if (!yay)
+            {
+                AmountFound = -1;
+            }
+            else
+            {
+                FileStream outFile = null;
+                string previousfilename = "";
+                var FileCount = 0;
+                string filename;
+
+
+                List<string> TEMPList = new List<string>();
+                foreach (string file in filenamebuilder)
+                {
+
+
+                    // build the filename
+                    FileCount = FileCount + 1;
+                    string extension1 = Path.GetFileNameWithoutExtension(file);
+                    ChunkFileName = extension1.Substring(0, extension1.IndexOf(Convert.ToChar(".")));
+                    filename = Path.GetExtension(extension1);
+
+
+                    if (previousfilename.Equals(ChunkFileName) == false)
+                    {
+                        if (outFile != null)
+                        {
+                            outFile.Flush();
+                            outFile.Close();
+                        }
+
+
+                        outFile = new FileStream(SaveFileFolder + AppStrings.ᙓ + ChunkFileName + filename, FileMode.OpenOrCreate, FileAccess.Write);
+                    }
+                    int bytesRead = 0;
+                    byte[] buffer = new byte[SIZE];
+
+
+                    FileStream inFile = new FileStream(file, FileMode.OpenOrCreate, FileAccess.Read);
+                    while ((bytesRead = inFile.Read(buffer, 0, SIZE)) > 0)
+                    {
+                        outFile.Write(buffer, 0, bytesRead);
+                    }
+                    inFile.Close();
+                    //These lines will delete chunk.nnn.ext file after they're consume (saves space)
+                    TEMPList.Add(file);
+                    previousfilename = ChunkFileName;
+                }
+
+
+                if (FileCount == NumFiles)
+                {
+                    foreach (string lineup in TEMPList)
+                    {
+                        File.Delete(lineup);
+                    }
+                }
+                else
+                {
+                    AmountFound = -1;
+
+
+                    File.Delete(ChunkFileName);
+                }
+                outFile.Close();
+            }
+        }
+        catch
+        {
+        }
+        int returner = AmountFound;
+        return returner;
+    }
+    // Convert bytes to human readable format
+    public string FormatByteSize(
+        long byteCount)
+    {
+        string[] units = { "B", AppStrings.ᙕ, AppStrings.ᙗ, AppStrings.ᙳ, AppStrings.ᙛ, AppStrings.ᙝ, AppStrings.ᙟ };
+        if (byteCount == 0)
+        {
+            return "0" + units[0];
+        }
+
+
+        long absoluteBytes = Math.Abs(byteCount);
+        int place = Convert.ToInt32(Math.Floor(Math.Log(absoluteBytes, 1024)));
+        double number = Math.Round(absoluteBytes / Math.Pow(1024, place), 1);
+
+
+        return (Math.Sign(byteCount) * number) + units[place];
+    }
+    public bool FileExists(string Input)
+    {
+        bool exists = File.Exists(Input);
+
+
+        return exists;
+    }
+    public bool DirectoryExists(string Input)
+    {
+        bool exists = Directory.Exists(Input);
+
+
+        return exists;
+    }
+    public string CopyFileToFolder(string pathToFile, string newFolderDestination, string FolderName,
+        string Chunk)
+    {
+        int yes = 0;
+        FileInfo fileInfo = new FileInfo(pathToFile);
+        if (FolderName == "")
+        {
+            FolderName = fileInfo.Name.ToString();
+        }
+        string returner = "";
+        string CriticalERR = "";
+        bool fileExists = FileExists(pathToFile);
+        bool folderExists = DirectoryExists(newFolderDestination);
+        if (!folderExists)
+        {
+            yes = 1;
+            CriticalERR += AppStrings.ᙡ;
+        }
+        if (!fileExists)
+        {
+            yes = 1;
+            returner += AppStrings.ᙣ;
+        }
+        if (yes == 0)
+        {
+            DirectoryInfo createdFolder = Directory.CreateDirectory(newFolderDestination
+                + AppStrings.ᙥ + FolderName + "-" + Chunk);
+            Thread.Sleep(2000);
+            if (createdFolder.Exists)
+            {
+                int copyFailed = 0;
+                try
+                {
+                    fileInfo.CopyTo(newFolderDestination + AppStrings.ᙧ + FolderName + "-" + Chunk + AppStrings.ᙩ + fileInfo.Name);
+                }
+                catch (Exception)
+                {
+                    copyFailed = 1;
+                }
+
+
+                if (copyFailed == 0)
+                {
+                    CriticalERR = newFolderDestination + AppStrings.ᙫ + FolderName + "-" + Chunk
+                 + AppStrings.c + fileInfo.Name;
+                }
+            }
+        }
+        else
+        {
+            CriticalERR = CriticalERR + " " + returner;
+        }
+
+
+        string destinationcheck = CriticalERR;
+        return destinationcheck;
+    }
+}
+
+
+public class AppConfig
+{
+    public DisplayMode Config;
+
+
+    public AppConfig()
+    {
+        this.Config = DisplayMode.Default;
+    }
+}
+
+
+[Microsoft.VisualBasic.CompilerServices.StandardModule]
+internal sealed class SharedState
+{
+    public static AppConfig State;
+
+
+    static SharedState()
+    {
+        State = new AppConfig();
+        State.Config = DisplayMode.Default;
+    }
+}
