@@ -363,6 +363,12 @@ class FileProcessor
 }
 
 
+public enum DisplayMode
+{
+    Default
+}
+
+
 public class AppConfig
 {
     public DisplayMode Config;
