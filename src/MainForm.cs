@@ -260,8 +260,8 @@ public class MainForm : Form
             expectedPartCount = Convert.ToInt32(partCountLabel.Text);
         })); 
 
-        // Spins on this thread until a worker assigns watchFolder. Nothing resets it afterwards,
-        // so on later runs the loop exits at once and still points at the previous folder.
+        // Spins on this thread until a worker assigns watchFolder. The split button clears it
+        // before each run, so the loop waits for this run's folder.
         while (watchFolder == "")
         {
 
@@ -546,6 +546,7 @@ public class MainForm : Form
         Thread watcher = new Thread(WatchSplitOutput);
         worker.IsBackground = true;
         watcher.IsBackground = true;
+        watchFolder = "";
         try
         {
             worker.Start();

@@ -193,6 +193,7 @@ class FileProcessor
             string[] filenamebuilder;
             filenamebuilder = Directory.GetFiles(
                inputfoldername1, AppStrings.ᙑ);
+            Array.Sort(filenamebuilder, StringComparer.Ordinal);
             AmountFound = filenamebuilder.Length;
 
 
