@@ -195,6 +195,7 @@ public class MainForm : Form
         try
         {
             string cleanedText = System.Text.RegularExpressions.Regex.Replace(partSizeTextBox.Text,AppStrings.r, "");
+            partSizeTextBox.Text = cleanedText;
         }
         catch
         {

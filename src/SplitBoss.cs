@@ -186,6 +186,7 @@ class FileProcessor
             print = print.Replace(AppStrings.ᙏ, "");
             SIZE = Convert.ToInt32(print) * 1024;
         }
+        if (SIZE == 0) SIZE = 204800; //default to 200KB, as SplitFile does
         string ChunkFileName = "";
         var AmountFound = 0;
         try

@@ -58,6 +58,19 @@ public class FileProcessorTests : IDisposable
     }
 
     [Fact]
+    public void MergeFilesOfASizeZeroSplitReadsThePartsWithThe200KBDefault()
+    {
+        byte[] large = new byte[500 * 1024];
+        new Random(8).NextBytes(large);
+        File.WriteAllBytes(source, large);
+        string target = SplitFolder(0);
+        Assert.Equal(3, processor.SplitFile(source, target, 0));
+        Assert.Equal(3, processor.MergeFiles(target, target, 3));
+        Assert.Equal(large, File.ReadAllBytes(Path.Combine(target, "movie.mkv")));
+        Assert.Empty(Parts(target));
+    }
+
+    [Fact]
     public void MergeFilesRefusesACountThatDiffersFromThePartsFound()
     {
         string target = SplitFolder(2);

@@ -87,7 +87,8 @@ public class MainFormTests
             Choose(form, file, Path.GetTempPath());
             TextBox partSize = Field<TextBox>(form, "partSizeTextBox");
             Label preview = Field<Label>(form, "partCountLabel");
-            partSize.Text = "3";
+            partSize.Text = "3k";
+            Assert.Equal("3", partSize.Text);
             Assert.Equal("326", preview.Text);
             partSize.Text = "";
             Assert.Equal("1", partSize.Text);
