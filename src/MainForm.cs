@@ -326,31 +326,39 @@ public class MainForm : Form
 
         if (outputFolder != "" && sourcePath != "")
         {
-            // The target folder name is built from the output folder, the current time and the
-            // part size, so each run writes into a fresh folder.
-            string targetFolder = outputFolder + AppStrings.ᝥ + DateTime.Now.ToString(AppStrings.ᝧ) + AppStrings.ᝩ + partSize + AppStrings.ᝫ;
-            Directory.CreateDirectory(targetFolder);
-            // watchFolder is assigned only after the folder exists, because the watcher lists it
-            // as soon as the spin in WatchSplitOutput ends.
-            watchFolder = targetFolder;
-            // The part size is passed as an int in KB. Text that is not numeric throws here, on
-            // the worker thread.
-            int partTotal = fileProcessor.SplitFile(sourcePath, targetFolder, Convert.ToInt32(partSize));
-            // Restoring the controls and showing the result happen on the UI thread, because this
-            // method runs on a worker thread.
-            loadingPicture.Invoke(new Action(delegate{
-                splitState = 0;
-                loadingPicture.Visible = false;
-                MessageBox.Show(AppStrings.ᝃ + partTotal.ToString(), AppStrings.ᝅ, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                startButton.Enabled = true;
-                splitButton.Enabled = true;
-                selectFileButton.Enabled = true;
-                selectFolderButton.Enabled = true;
-                fileTextBox.Enabled = true;
-                folderTextBox.Enabled = true;
-                partSizeTextBox.Enabled = true;
-                autoComputeCheckBox.Enabled = true;
-            }));
+            try
+            {
+                // The target folder name is built from the output folder, the current time and the
+                // part size, so each run writes into a fresh folder.
+                string targetFolder = outputFolder + AppStrings.ᝥ + DateTime.Now.ToString(AppStrings.ᝧ) + AppStrings.ᝩ + partSize + AppStrings.ᝫ;
+                Directory.CreateDirectory(targetFolder);
+                // watchFolder is assigned only after the folder exists, because the watcher lists it
+                // as soon as the spin in WatchSplitOutput ends.
+                watchFolder = targetFolder;
+                // The part size is passed as an int in KB. Text that is not numeric throws here, on
+                // the worker thread, and the catch below shows it and gives the controls back.
+                int partTotal = fileProcessor.SplitFile(sourcePath, targetFolder, Convert.ToInt32(partSize));
+                // Restoring the controls and showing the result happen on the UI thread, because this
+                // method runs on a worker thread.
+                loadingPicture.Invoke(new Action(delegate{
+                    splitState = 0;
+                    loadingPicture.Visible = false;
+                    MessageBox.Show(AppStrings.ᝃ + partTotal.ToString(), AppStrings.ᝅ, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    startButton.Enabled = true;
+                    splitButton.Enabled = true;
+                    selectFileButton.Enabled = true;
+                    selectFolderButton.Enabled = true;
+                    fileTextBox.Enabled = true;
+                    folderTextBox.Enabled = true;
+                    partSizeTextBox.Enabled = true;
+                    autoComputeCheckBox.Enabled = true;
+                }));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                loadingPicture.Invoke(new Action(RestoreSplitControls));
+            }
         }
         else
         {
@@ -402,6 +410,7 @@ public class MainForm : Form
         catch (Exception ex)
         {
             MessageBox.Show(AppStrings.ច + ex.Message);
+            joinFolderTextBox.Invoke(new Action(HideJoinLoading));
         }
     }
 
@@ -509,6 +518,10 @@ public class MainForm : Form
         catch (Exception ex)
         {
             MessageBox.Show(ex.Message);
+        }
+        finally
+        {
+            fileTextBox.Invoke(new Action(RestoreSplitControls));
         }
     }
 
@@ -1406,9 +1419,33 @@ public class MainForm : Form
         autoComputeCheckBox.Enabled = true;
     }
 
+    /// <summary>
+    /// Gives back the join controls after a join that found no parts or failed.
+    /// </summary>
     private void HideJoinLoading()
     {
         joinLoadingPicture.Visible = false;
+        startJoinButton.Enabled = true;
+        joinFolderTextBox.Enabled = true;
+        browseJoinFolderButton.Enabled = true;
+    }
+
+    /// <summary>
+    /// Gives back every control disabled at the start of a split or a compress and split, whether
+    /// it ended or failed.
+    /// </summary>
+    private void RestoreSplitControls()
+    {
+        loadingPicture.Visible = false;
+        compressingPicture.Visible = false;
+        startButton.Enabled = true;
+        splitButton.Enabled = true;
+        selectFileButton.Enabled = true;
+        selectFolderButton.Enabled = true;
+        fileTextBox.Enabled = true;
+        folderTextBox.Enabled = true;
+        partSizeTextBox.Enabled = true;
+        autoComputeCheckBox.Enabled = true;
     }
 
     private void FinishArchiveSplit()

@@ -232,7 +232,7 @@ class FileProcessor
                         }
 
 
-                        outFile = new FileStream(SaveFileFolder + AppStrings.ᙓ + ChunkFileName + filename, FileMode.OpenOrCreate, FileAccess.Write);
+                        outFile = new FileStream(SaveFileFolder + AppStrings.ᙓ + ChunkFileName + filename, FileMode.Create, FileAccess.Write);
                     }
                     int bytesRead = 0;
                     byte[] buffer = new byte[SIZE];
@@ -267,8 +267,9 @@ class FileProcessor
                 outFile.Close();
             }
         }
-        catch
+        catch (Exception exc)
         {
+            throw new ArgumentException(exc.Message);
         }
         int returner = AmountFound;
         return returner;

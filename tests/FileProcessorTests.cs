@@ -52,6 +52,8 @@ public class FileProcessorTests : IDisposable
     {
         string target = SplitFolder(1);
         processor.SplitFile(source, target, 1);
+        // An older, longer file of the same name is replaced, not overwritten in part.
+        File.WriteAllBytes(Path.Combine(target, "movie.mkv"), new byte[20000]);
         Assert.Equal(13, processor.MergeFiles(target, target, 13));
         Assert.Equal(content, File.ReadAllBytes(Path.Combine(target, "movie.mkv")));
         Assert.Empty(Parts(target));

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -26,6 +27,37 @@ public class MainFormTests
         typeof(MainForm).GetField("selectedFolderPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, folder);
         Field<TextBox>(form, "fileTextBox").Text = file;
         Field<TextBox>(form, "folderTextBox").Text = folder;
+    }
+
+    // Runs one of the form's worker methods on this thread, closes each message box that it shows
+    // and returns how many there were.
+    static int RunClosingMessages(MainForm form, string worker)
+    {
+        int shown = 0;
+        using (Timer timer = new Timer { Interval = 200 })
+        {
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    shown++;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            typeof(MainForm).GetMethod(worker, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+        }
+        return shown;
+    }
+
+    static void AssertSplitControlsBack(MainForm form)
+    {
+        Assert.False(Field<PictureBox>(form, "loadingPicture").Visible);
+        Assert.False(Field<PictureBox>(form, "compressingPicture").Visible);
+        foreach (string control in new[] { "startButton", "splitButton", "selectFileButton", "selectFolderButton", "fileTextBox", "folderTextBox", "partSizeTextBox", "autoComputeCheckBox" })
+        {
+            Assert.True(Field<Control>(form, control).Enabled, control);
+        }
     }
 
     [Fact]
@@ -121,5 +153,56 @@ public class MainFormTests
             Field<Button>(form, "closeAboutButton").PerformClick();
             Assert.False(Field<Panel>(form, "aboutPanel").Visible);
         }
+    }
+
+    [Fact]
+    public void SplitAndCompressShowTheirFailureAndGiveTheControlsBack()
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllBytes(file, new byte[5000]);
+        string output = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(output);
+        using (MainForm form = new MainForm())
+        {
+            form.Show();
+            Choose(form, file, output + AppStrings.k);
+            Field<TextBox>(form, "partSizeTextBox").Text = "2";
+            // The file goes away after it was picked: the split worker fails to read it.
+            File.Delete(file);
+            Assert.Equal(1, RunClosingMessages(form, "SplitIntoNewFolder"));
+            AssertSplitControlsBack(form);
+
+            // No output folder: compress and split shows the error text.
+            File.WriteAllBytes(file, new byte[5000]);
+            Choose(form, file, "");
+            Assert.Equal(1, RunClosingMessages(form, "ArchiveAndSplit"));
+            AssertSplitControlsBack(form);
+        }
+        File.Delete(file);
+        Directory.Delete(output, true);
+    }
+
+    [Fact]
+    public void JoinGivesItsControlsBackWhenItFindsNoPartsOrTheMergeFails()
+    {
+        string parts = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "-1");
+        Directory.CreateDirectory(parts);
+        using (MainForm form = new MainForm())
+        {
+            form.Show();
+            Field<Button>(form, "showJoinButton").PerformClick();
+            Field<TextBox>(form, "joinFolderTextBox").Text = parts + AppStrings.k;
+            Assert.Equal(1, RunClosingMessages(form, "JoinParts"));
+            Assert.True(Field<Button>(form, "startJoinButton").Enabled);
+            // A part whose name holds no part number cannot be merged.
+            File.WriteAllBytes(Path.Combine(parts, "notes.part"), new byte[10]);
+            Assert.Equal(1, RunClosingMessages(form, "JoinParts"));
+            Assert.Equal("", Field<Label>(form, "joinResultLabel").Text);
+            Assert.False(Field<PictureBox>(form, "joinLoadingPicture").Visible);
+            Assert.True(Field<Button>(form, "startJoinButton").Enabled);
+            Assert.True(Field<TextBox>(form, "joinFolderTextBox").Enabled);
+            Assert.True(Field<Button>(form, "browseJoinFolderButton").Enabled);
+        }
+        Directory.Delete(parts, true);
     }
 }
