@@ -135,7 +135,7 @@ public class MainForm : Form
         {
             if (fileDialog != null)
             {
-                ((IDisposable)fileDialog).Dispose();
+                fileDialog.Dispose();
             }
         }
         GC.Collect();
@@ -163,7 +163,7 @@ public class MainForm : Form
         {
             if (folderDialog != null)
             {
-                ((IDisposable)folderDialog).Dispose();
+                folderDialog.Dispose();
             }
         }
         GC.Collect();
@@ -194,7 +194,7 @@ public class MainForm : Form
     {
         try
         {
-            string cleanedText = System.Text.RegularExpressions.Regex.Replace(partSizeTextBox.Text,AppStrings.r, "");
+            string cleanedText = Regex.Replace(partSizeTextBox.Text,AppStrings.r, "");
             partSizeTextBox.Text = cleanedText;
         }
         catch
@@ -668,7 +668,7 @@ public class MainForm : Form
         {
             if (folderDialog != null)
             {
-                ((IDisposable)folderDialog).Dispose();
+                folderDialog.Dispose();
             }
         }
         GC.Collect();

@@ -33,12 +33,10 @@ class FileProcessor
     /// <returns>Encrypted data</returns>
     public byte[] Encrypt(byte[] buffer)
     {
-        byte[] data = buffer;
         byte[] key = new Rfc2898DeriveBytes(FileProcessor.Password, Encoding.ASCII.GetBytes(FileProcessor.Salt)).GetBytes(32);
-        RijndaelManaged rijndael = new RijndaelManaged();
-        rijndael.Mode = CipherMode.CBC;
-        rijndael.Padding = PaddingMode.Zeros;
-        RijndaelManaged aes = rijndael;
+        RijndaelManaged aes = new RijndaelManaged();
+        aes.Mode = CipherMode.CBC;
+        aes.Padding = PaddingMode.Zeros;
         ICryptoTransform encryptor = aes.CreateEncryptor(key, Encoding.ASCII.GetBytes(FileProcessor.InitVector));
         MemoryStream memoryStream = new MemoryStream();
         byte[] result;
@@ -47,7 +45,7 @@ class FileProcessor
             CryptoStream cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write);
             try
             {
-                cryptoStream.Write(data, 0, data.Length);
+                cryptoStream.Write(buffer, 0, buffer.Length);
                 cryptoStream.FlushFinalBlock();
                 result = memoryStream.ToArray();
                 cryptoStream.Close();
@@ -56,7 +54,7 @@ class FileProcessor
             {
                 if (cryptoStream != null)
                 {
-                    ((IDisposable)cryptoStream).Dispose();
+                    cryptoStream.Dispose();
                 }
             }
             memoryStream.Close();
@@ -65,7 +63,7 @@ class FileProcessor
         {
             if (memoryStream != null)
             {
-                ((IDisposable)memoryStream).Dispose();
+                memoryStream.Dispose();
             }
         }
         return result;
@@ -78,16 +76,14 @@ class FileProcessor
     /// <returns>decrypted data</returns>
     public byte[] Decrypt(byte[] buffer)
     {
-        byte[] data = buffer;
         byte[] key = new Rfc2898DeriveBytes(FileProcessor.Password, Encoding.ASCII.GetBytes(FileProcessor.Salt)).GetBytes(32);
-        RijndaelManaged rijndael = new RijndaelManaged();
-        rijndael.Mode = CipherMode.CBC;
-        rijndael.Padding = PaddingMode.None;
-        RijndaelManaged aes = rijndael;
+        RijndaelManaged aes = new RijndaelManaged();
+        aes.Mode = CipherMode.CBC;
+        aes.Padding = PaddingMode.None;
         ICryptoTransform decryptor = aes.CreateDecryptor(key, Encoding.ASCII.GetBytes(FileProcessor.InitVector));
-        MemoryStream memoryStream = new MemoryStream(data);
+        MemoryStream memoryStream = new MemoryStream(buffer);
         CryptoStream cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
-        byte[] result = new byte[data.Length];
+        byte[] result = new byte[buffer.Length];
         int offset = 0;
         int read;
         while (offset < result.Length && (read = cryptoStream.Read(result, offset, result.Length - offset)) > 0)
@@ -110,8 +106,7 @@ class FileProcessor
         {
             FileStream fs = new FileStream(SourceFile, FileMode.Open, FileAccess.Read);
             string fileExtArr = Path.GetExtension(SourceFile);
-            bool hasChunkSize = !(ChunkSizes == 0);
-            if (!hasChunkSize)
+            if (ChunkSizes == 0)
             {
                 ChunkSizes = 204800; //default to 200KB
             }
@@ -142,12 +137,10 @@ class FileProcessor
                      Path.GetDirectoryName(StorageFolder) + FOLDER_EXT +
                      OrigFilenameWithoutExt + "." +
                      FileNameChunkCount.ToString().PadLeft(5,
-                     Convert.ToChar("0")) + fileExtArr + AppStrings.ᙋ,
+                     '0') + fileExtArr + AppStrings.ᙋ,
                      FileMode.Create, FileAccess.Write);
-                int bytesRead = 0;
-                byte[] buffer;
-                buffer = new byte[ChunkSizes];
-                bytesRead = fs.Read(buffer, 0, ChunkSizes);
+                byte[] buffer = new byte[ChunkSizes];
+                int bytesRead = fs.Read(buffer, 0, ChunkSizes);
                 if (bytesRead > 0)
                 {
                     FileOutput.Write(buffer, 0, bytesRead);
@@ -191,15 +184,13 @@ class FileProcessor
         var AmountFound = 0;
         try
         {
-            string[] filenamebuilder;
-            filenamebuilder = Directory.GetFiles(
+            string[] filenamebuilder = Directory.GetFiles(
                inputfoldername1, AppStrings.ᙑ);
             Array.Sort(filenamebuilder, StringComparer.Ordinal);
             AmountFound = filenamebuilder.Length;
 
 
-            bool yay = AmountFound == NumFiles;
-            if (!yay)
+            if (AmountFound != NumFiles)
             {
                 AmountFound = -1;
             }
@@ -219,7 +210,7 @@ class FileProcessor
                     // build the filename
                     FileCount = FileCount + 1;
                     string extension1 = Path.GetFileNameWithoutExtension(file);
-                    ChunkFileName = extension1.Substring(0, extension1.IndexOf(Convert.ToChar(".")));
+                    ChunkFileName = extension1.Substring(0, extension1.IndexOf('.'));
                     filename = Path.GetExtension(extension1);
 
 
@@ -271,8 +262,7 @@ class FileProcessor
         {
             throw new ArgumentException(exc.Message);
         }
-        int returner = AmountFound;
-        return returner;
+        return AmountFound;
     }
     // Convert bytes to human readable format
     public string FormatByteSize(
@@ -294,17 +284,11 @@ class FileProcessor
     }
     public bool FileExists(string Input)
     {
-        bool exists = File.Exists(Input);
-
-
-        return exists;
+        return File.Exists(Input);
     }
     public bool DirectoryExists(string Input)
     {
-        bool exists = Directory.Exists(Input);
-
-
-        return exists;
+        return Directory.Exists(Input);
     }
     public string CopyFileToFolder(string pathToFile, string newFolderDestination, string FolderName,
         string Chunk)
@@ -313,7 +297,7 @@ class FileProcessor
         FileInfo fileInfo = new FileInfo(pathToFile);
         if (FolderName == "")
         {
-            FolderName = fileInfo.Name.ToString();
+            FolderName = fileInfo.Name;
         }
         string returner = "";
         string CriticalERR = "";
@@ -360,8 +344,7 @@ class FileProcessor
         }
 
 
-        string destinationcheck = CriticalERR;
-        return destinationcheck;
+        return CriticalERR;
     }
 }
 
