@@ -105,7 +105,7 @@ class FileProcessor
         try
         {
             FileStream fs = new FileStream(SourceFile, FileMode.Open, FileAccess.Read);
-            string fileExtArr = Path.GetExtension(SourceFile);
+            string fileExtension = Path.GetExtension(SourceFile);
             if (ChunkSizes == 0)
             {
                 ChunkSizes = 204800; //default to 200KB
@@ -121,7 +121,7 @@ class FileProcessor
             //if the chun sizes are 100mb, but the source file is 150mb, then we need
             //2 files.  ef 150/100 = 1.50, but we need to round-up, hence the use 
             //of Math.Ceiling because this function always rounds up.
-            string FOLDER_EXT = AppStrings.ᙉ;
+            string FOLDER_SEPARATOR = AppStrings.ᙉ;
 
 
             int FileCount = Convert.ToInt32(Math.Ceiling((double)fs.Length / ChunkSizes));
@@ -134,10 +134,10 @@ class FileProcessor
                 string OrigFilenameWithoutExt =
                     Path.GetFileNameWithoutExtension(SourceFile);
                 var FileOutput = new FileStream(
-                     Path.GetDirectoryName(StorageFolder) + FOLDER_EXT +
+                     Path.GetDirectoryName(StorageFolder) + FOLDER_SEPARATOR +
                      OrigFilenameWithoutExt + "." +
                      FileNameChunkCount.ToString().PadLeft(5,
-                     '0') + fileExtArr + AppStrings.ᙋ,
+                     '0') + fileExtension + AppStrings.ᙋ,
                      FileMode.Create, FileAccess.Write);
                 byte[] buffer = new byte[ChunkSizes];
                 int bytesRead = fs.Read(buffer, 0, ChunkSizes);
@@ -163,31 +163,31 @@ class FileProcessor
     /// <summary>
     /// Summons Back Splitted File to its Original Form
     /// </summary>
-    public int MergeFiles(string inputfoldername1, string SaveFileFolder, int NumFiles)
+    public int MergeFiles(string inputFolderName, string SaveFileFolder, int NumFiles)
     {
         int SIZE = 0;
 
 
-        if (!inputfoldername1.Contains("-"))
+        if (!inputFolderName.Contains("-"))
         {
             MessageBox.Show(AppStrings.ᙍ);
         }
         else
         {
-            int where = inputfoldername1.LastIndexOf("-");
-            String print = inputfoldername1.Substring(where + 1);
-            print = print.Replace(AppStrings.ᙏ, "");
-            SIZE = Convert.ToInt32(print) * 1024;
+            int dashIndex = inputFolderName.LastIndexOf("-");
+            String sizeText = inputFolderName.Substring(dashIndex + 1);
+            sizeText = sizeText.Replace(AppStrings.ᙏ, "");
+            SIZE = Convert.ToInt32(sizeText) * 1024;
         }
         if (SIZE == 0) SIZE = 204800; //default to 200KB, as SplitFile does
         string ChunkFileName = "";
         var AmountFound = 0;
         try
         {
-            string[] filenamebuilder = Directory.GetFiles(
-               inputfoldername1, AppStrings.ᙑ);
-            Array.Sort(filenamebuilder, StringComparer.Ordinal);
-            AmountFound = filenamebuilder.Length;
+            string[] partFiles = Directory.GetFiles(
+               inputFolderName, AppStrings.ᙑ);
+            Array.Sort(partFiles, StringComparer.Ordinal);
+            AmountFound = partFiles.Length;
 
 
             if (AmountFound != NumFiles)
@@ -199,19 +199,19 @@ class FileProcessor
                 FileStream outFile = null;
                 string previousfilename = "";
                 var FileCount = 0;
-                string filename;
+                string originalExtension;
 
 
-                List<string> TEMPList = new List<string>();
-                foreach (string file in filenamebuilder)
+                List<string> mergedParts = new List<string>();
+                foreach (string file in partFiles)
                 {
 
 
                     // build the filename
                     FileCount = FileCount + 1;
-                    string extension1 = Path.GetFileNameWithoutExtension(file);
-                    ChunkFileName = extension1.Substring(0, extension1.IndexOf('.'));
-                    filename = Path.GetExtension(extension1);
+                    string partName = Path.GetFileNameWithoutExtension(file);
+                    ChunkFileName = partName.Substring(0, partName.IndexOf('.'));
+                    originalExtension = Path.GetExtension(partName);
 
 
                     if (previousfilename.Equals(ChunkFileName) == false)
@@ -223,7 +223,7 @@ class FileProcessor
                         }
 
 
-                        outFile = new FileStream(SaveFileFolder + AppStrings.ᙓ + ChunkFileName + filename, FileMode.Create, FileAccess.Write);
+                        outFile = new FileStream(SaveFileFolder + AppStrings.ᙓ + ChunkFileName + originalExtension, FileMode.Create, FileAccess.Write);
                     }
                     int bytesRead = 0;
                     byte[] buffer = new byte[SIZE];
@@ -236,16 +236,16 @@ class FileProcessor
                     }
                     inFile.Close();
                     //These lines will delete chunk.nnn.ext file after they're consume (saves space)
-                    TEMPList.Add(file);
+                    mergedParts.Add(file);
                     previousfilename = ChunkFileName;
                 }
 
 
                 if (FileCount == NumFiles)
                 {
-                    foreach (string lineup in TEMPList)
+                    foreach (string mergedPart in mergedParts)
                     {
-                        File.Delete(lineup);
+                        File.Delete(mergedPart);
                     }
                 }
                 else
@@ -293,27 +293,27 @@ class FileProcessor
     public string CopyFileToFolder(string pathToFile, string newFolderDestination, string FolderName,
         string Chunk)
     {
-        int yes = 0;
+        int inputMissing = 0;
         FileInfo fileInfo = new FileInfo(pathToFile);
         if (FolderName == "")
         {
             FolderName = fileInfo.Name;
         }
-        string returner = "";
-        string CriticalERR = "";
+        string missingFileError = "";
+        string result = "";
         bool fileExists = FileExists(pathToFile);
         bool folderExists = DirectoryExists(newFolderDestination);
         if (!folderExists)
         {
-            yes = 1;
-            CriticalERR += AppStrings.ᙡ;
+            inputMissing = 1;
+            result += AppStrings.ᙡ;
         }
         if (!fileExists)
         {
-            yes = 1;
-            returner += AppStrings.ᙣ;
+            inputMissing = 1;
+            missingFileError += AppStrings.ᙣ;
         }
-        if (yes == 0)
+        if (inputMissing == 0)
         {
             DirectoryInfo createdFolder = Directory.CreateDirectory(newFolderDestination
                 + AppStrings.ᙥ + FolderName + "-" + Chunk);
@@ -333,18 +333,18 @@ class FileProcessor
 
                 if (copyFailed == 0)
                 {
-                    CriticalERR = newFolderDestination + AppStrings.ᙫ + FolderName + "-" + Chunk
+                    result = newFolderDestination + AppStrings.ᙫ + FolderName + "-" + Chunk
                  + AppStrings.c + fileInfo.Name;
                 }
             }
         }
         else
         {
-            CriticalERR = CriticalERR + " " + returner;
+            result = result + " " + missingFileError;
         }
 
 
-        return CriticalERR;
+        return result;
     }
 }
 
