@@ -537,17 +537,8 @@ public class MainForm : Form
         }
         catch (Exception ex)
         {
-            loadingPicture.Visible = false;
-            compressingPicture.Visible = false;
             worker.Abort();
-            startButton.Enabled = true;
-            splitButton.Enabled = true;
-            selectFileButton.Enabled = true;
-            selectFolderButton.Enabled = true;
-            fileTextBox.Enabled = true;
-            folderTextBox.Enabled = true;
-            partSizeTextBox.Enabled = true;
-            autoComputeCheckBox.Enabled = true;
+            RestoreSplitControls();
             MessageBox.Show(AppStrings.ល + ex.Message, AppStrings.ឝ, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
